@@ -1,0 +1,11 @@
+namespace HearingTestLogic_MonoTouch
+{
+    public enum ListeningType
+    {
+        /// <summary>
+        /// No explicit values, so EarBuds is 0 and Headphones is 1.
+        /// </summary>
+        EarBuds,
+        Headphones
+    }
+}
