@@ -85,6 +85,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f04001a
 			public const int accent = 2130968602;
 			
+			// aapt resource value: 0x7f04001f
+			public const int background_webview_no_actionbar = 2130968607;
+			
 			// aapt resource value: 0x7f04000b
 			public const int black = 2130968587;
 			
@@ -93,6 +96,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f04000f
 			public const int blue = 2130968591;
+			
+			// aapt resource value: 0x7f040020
+			public const int CarefullyGolden = 2130968608;
 			
 			// aapt resource value: 0x7f040009
 			public const int common_action_bar_splitter = 2130968585;
@@ -353,6 +359,12 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f020037
 			public const int earbudButton_Select = 2130837559;
 			
+			// aapt resource value: 0x7f020088
+			public const int earbuds = 2130837640;
+			
+			// aapt resource value: 0x7f020089
+			public const int earbudsselectedx2 = 2130837641;
+			
 			// aapt resource value: 0x7f020038
 			public const int email = 2130837560;
 			
@@ -362,11 +374,20 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f02003a
 			public const int exclamation = 2130837562;
 			
+			// aapt resource value: 0x7f02008a
+			public const int flareframe = 2130837642;
+			
 			// aapt resource value: 0x7f02003b
 			public const int headphoneButton = 2130837563;
 			
 			// aapt resource value: 0x7f02003c
 			public const int headphoneButton_Select = 2130837564;
+			
+			// aapt resource value: 0x7f02008b
+			public const int headphones = 2130837643;
+			
+			// aapt resource value: 0x7f02008c
+			public const int headphonesselectedx2 = 2130837644;
 			
 			// aapt resource value: 0x7f02003d
 			public const int hearingCheck_ButtonBgnd = 2130837565;
@@ -473,6 +494,33 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f02005f
 			public const int pressed_background_soundcheck = 2130837599;
 			
+			// aapt resource value: 0x7f02008d
+			public const int progress1 = 2130837645;
+			
+			// aapt resource value: 0x7f02008e
+			public const int progress2 = 2130837646;
+			
+			// aapt resource value: 0x7f02008f
+			public const int progress3 = 2130837647;
+			
+			// aapt resource value: 0x7f020090
+			public const int progress4 = 2130837648;
+			
+			// aapt resource value: 0x7f020091
+			public const int progress5 = 2130837649;
+			
+			// aapt resource value: 0x7f020092
+			public const int progress6 = 2130837650;
+			
+			// aapt resource value: 0x7f020093
+			public const int progress7 = 2130837651;
+			
+			// aapt resource value: 0x7f020094
+			public const int progress8 = 2130837652;
+			
+			// aapt resource value: 0x7f020095
+			public const int progress9 = 2130837653;
+			
 			// aapt resource value: 0x7f020060
 			public const int progress_01 = 2130837600;
 			
@@ -535,6 +583,15 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f020074
 			public const int SHT_Logo = 2130837620;
+			
+			// aapt resource value: 0x7f020096
+			public const int solarflareframe110 = 2130837654;
+			
+			// aapt resource value: 0x7f020097
+			public const int solarflareframe30 = 2130837655;
+			
+			// aapt resource value: 0x7f020098
+			public const int solarflareframe80 = 2130837656;
 			
 			// aapt resource value: 0x7f020075
 			public const int SoundCheckButtonStates = 2130837621;
@@ -609,6 +666,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f090016
 			public const int DrawerListText = 2131296278;
 			
+			// aapt resource value: 0x7f090084
+			public const int EmailTest = 2131296388;
+			
 			// aapt resource value: 0x7f09002f
 			public const int Frag_DeviceSetup_Continue = 2131296303;
 			
@@ -647,6 +707,12 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f090029
 			public const int LinearLayoutMain = 2131296297;
+			
+			// aapt resource value: 0x7f090085
+			public const int MainLayout = 2131296389;
+			
+			// aapt resource value: 0x7f090086
+			public const int NoiseCheckFragment = 2131296390;
 			
 			// aapt resource value: 0x7f090067
 			public const int PeakLevelMeter_BottomImage = 2131296359;
@@ -708,8 +774,14 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f090014
 			public const int Webview_webview = 2131296276;
 			
+			// aapt resource value: 0x7f090087
+			public const int appInformation = 2131296391;
+			
 			// aapt resource value: 0x7f09003e
 			public const int bottomLayout = 2131296318;
+			
+			// aapt resource value: 0x7f090088
+			public const int containing_layout = 2131296392;
 			
 			// aapt resource value: 0x7f090041
 			public const int contentContainerRelativeLayout = 2131296321;
@@ -722,6 +794,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f090042
 			public const int continueButton = 2131296322;
+			
+			// aapt resource value: 0x7f090089
+			public const int continue_button = 2131296393;
 			
 			// aapt resource value: 0x7f090076
 			public const int currentLevelCaptionTextView = 2131296374;
@@ -738,11 +813,29 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f090078
 			public const int currentLevelUnitsTextView = 2131296376;
 			
+			// aapt resource value: 0x7f09008a
+			public const int currentlevel = 2131296394;
+			
+			// aapt resource value: 0x7f09008b
+			public const int deleteButton = 2131296395;
+			
 			// aapt resource value: 0x7f090057
 			public const int donateButton = 2131296343;
 			
+			// aapt resource value: 0x7f09008c
+			public const int donate_button = 2131296396;
+			
 			// aapt resource value: 0x7f090034
 			public const int donationButton = 2131296308;
+			
+			// aapt resource value: 0x7f09008d
+			public const int earbuds = 2131296397;
+			
+			// aapt resource value: 0x7f09008e
+			public const int emailButton = 2131296398;
+			
+			// aapt resource value: 0x7f09008f
+			public const int empty = 2131296399;
 			
 			// aapt resource value: 0x7f09003a
 			public const int environmentalWarningRelativeLayout = 2131296314;
@@ -750,8 +843,23 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f09003d
 			public const int environmentalWarningTextView = 2131296317;
 			
+			// aapt resource value: 0x7f090090
+			public const int finalText = 2131296400;
+			
 			// aapt resource value: 0x7f09000b
 			public const int frameLayout1 = 2131296267;
+			
+			// aapt resource value: 0x7f090091
+			public const int goto_foundation_button = 2131296401;
+			
+			// aapt resource value: 0x7f090092
+			public const int goto_listen_carefully_button = 2131296402;
+			
+			// aapt resource value: 0x7f090093
+			public const int graphiclevel = 2131296403;
+			
+			// aapt resource value: 0x7f090094
+			public const int headphones = 2131296404;
 			
 			// aapt resource value: 0x7f09004f
 			public const int hearingCheckButton = 2131296335;
@@ -785,6 +893,12 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f090040
 			public const int infoButton = 2131296320;
+			
+			// aapt resource value: 0x7f090095
+			public const int info_button = 2131296405;
+			
+			// aapt resource value: 0x7f090096
+			public const int insertpage = 2131296406;
 			
 			// aapt resource value: 0x7f09001e
 			public const int legend100Layout = 2131296286;
@@ -858,6 +972,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f090035
 			public const int ll3 = 2131296309;
 			
+			// aapt resource value: 0x7f090097
+			public const int llCurrentLevel = 2131296407;
+			
 			// aapt resource value: 0x7f090038
 			public const int mainFrameLayout = 2131296312;
 			
@@ -878,6 +995,12 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f090083
 			public const int menu_refresh = 2131296387;
+			
+			// aapt resource value: 0x7f090098
+			public const int menu_test_pause = 2131296408;
+			
+			// aapt resource value: 0x7f090099
+			public const int menu_test_play = 2131296409;
 			
 			// aapt resource value: 0x7f090081
 			public const int menu_testresults_email = 2131296385;
@@ -924,6 +1047,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f090079
 			public const int okTextView = 2131296377;
 			
+			// aapt resource value: 0x7f09009a
+			public const int okView = 2131296410;
+			
 			// aapt resource value: 0x7f09005e
 			public const int peakLevelMarkerImageView = 2131296350;
 			
@@ -936,14 +1062,44 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f09000f
 			public const int relativeLayout1 = 2131296271;
 			
+			// aapt resource value: 0x7f09009b
+			public const int result_date = 2131296411;
+			
+			// aapt resource value: 0x7f09009c
+			public const int result_details_textview = 2131296412;
+			
+			// aapt resource value: 0x7f09009d
+			public const int result_title = 2131296413;
+			
+			// aapt resource value: 0x7f09009e
+			public const int resultsListView = 2131296414;
+			
 			// aapt resource value: 0x7f09007e
 			public const int results_Menu = 2131296382;
+			
+			// aapt resource value: 0x7f09009f
+			public const int rotate_holder = 2131296415;
 			
 			// aapt resource value: 0x7f09006e
 			public const int rotatingFrameLayout = 2131296366;
 			
 			// aapt resource value: 0x7f090003
 			public const int satellite = 2131296259;
+			
+			// aapt resource value: 0x7f0900a0
+			public const int seekbackBack = 2131296416;
+			
+			// aapt resource value: 0x7f0900a1
+			public const int seekbar = 2131296417;
+			
+			// aapt resource value: 0x7f0900a2
+			public const int solarflareframe110 = 2131296418;
+			
+			// aapt resource value: 0x7f0900a3
+			public const int solarflareframe30 = 2131296419;
+			
+			// aapt resource value: 0x7f0900a4
+			public const int solarflareframe80 = 2131296420;
 			
 			// aapt resource value: 0x7f090027
 			public const int soundCheckImageView = 2131296295;
@@ -960,6 +1116,12 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f090024
 			public const int zenrovioLogoRelativeLayout = 2131296292;
 			
+			// aapt resource value: 0x7f0900a5
+			public const int start_hearing_test = 2131296421;
+			
+			// aapt resource value: 0x7f0900a6
+			public const int start_noise_check = 2131296422;
+			
 			// aapt resource value: 0x7f090048
 			public const int subtitleLayout = 2131296328;
 			
@@ -972,8 +1134,26 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f090004
 			public const int terrain = 2131296260;
 			
+			// aapt resource value: 0x7f0900a7
+			public const int test_button_text = 2131296423;
+			
+			// aapt resource value: 0x7f0900a8
+			public const int test_db = 2131296424;
+			
+			// aapt resource value: 0x7f0900a9
+			public const int test_frequency = 2131296425;
+			
+			// aapt resource value: 0x7f0900aa
+			public const int test_heard_it_button = 2131296426;
+			
+			// aapt resource value: 0x7f0900ab
+			public const int test_left_label = 2131296427;
+			
 			// aapt resource value: 0x7f09006c
 			public const int test_peak = 2131296364;
+			
+			// aapt resource value: 0x7f0900ac
+			public const int test_right_label = 2131296428;
 			
 			// aapt resource value: 0x7f09001a
 			public const int textView1 = 2131296282;
@@ -996,8 +1176,20 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f09007a
 			public const int tooLoudTextView = 2131296378;
 			
+			// aapt resource value: 0x7f0900ad
+			public const int tooLoudView = 2131296429;
+			
 			// aapt resource value: 0x7f09003b
 			public const int topLayout = 2131296315;
+			
+			// aapt resource value: 0x7f0900ae
+			public const int viewResult = 2131296430;
+			
+			// aapt resource value: 0x7f0900af
+			public const int view_title = 2131296431;
+			
+			// aapt resource value: 0x7f0900b0
+			public const int web_view = 2131296432;
 			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1036,6 +1228,15 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f030004
 			public const int Activity_Webview = 2130903044;
+			
+			// aapt resource value: 0x7f030019
+			public const int AppInformationFragment = 2130903065;
+			
+			// aapt resource value: 0x7f03001a
+			public const int DeviceSetupFragment = 2130903066;
+			
+			// aapt resource value: 0x7f03001b
+			public const int DonatePageFragment = 2130903067;
 			
 			// aapt resource value: 0x7f030005
 			public const int DrawerListItem = 2130903045;
@@ -1079,14 +1280,44 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f030012
 			public const int Fragment_WebView = 2130903058;
 			
+			// aapt resource value: 0x7f03001c
+			public const int HearingCheckNoiseLevelFragment = 2130903068;
+			
+			// aapt resource value: 0x7f03001d
+			public const int InformationFragment = 2130903069;
+			
+			// aapt resource value: 0x7f03001e
+			public const int InitialResultFragment = 2130903070;
+			
+			// aapt resource value: 0x7f03001f
+			public const int ListenCarefullyStartPage = 2130903071;
+			
+			// aapt resource value: 0x7f030020
+			public const int MainLayout = 2130903072;
+			
+			// aapt resource value: 0x7f030021
+			public const int NoiseCheckLayout = 2130903073;
+			
+			// aapt resource value: 0x7f030022
+			public const int NoiseLevelSpectrumView = 2130903074;
+			
 			// aapt resource value: 0x7f030013
 			public const int PeakLevelMeterView = 2130903059;
+			
+			// aapt resource value: 0x7f030023
+			public const int ResultDetails = 2130903075;
 			
 			// aapt resource value: 0x7f030014
 			public const int ResultListItem = 2130903060;
 			
+			// aapt resource value: 0x7f030024
+			public const int ResultsTableFragment = 2130903076;
+			
 			// aapt resource value: 0x7f030018
 			public const int start_page = 2130903064;
+			
+			// aapt resource value: 0x7f030025
+			public const int Test = 2130903077;
 			
 			// aapt resource value: 0x7f030017
 			public const int test_layout = 2130903063;
@@ -1097,6 +1328,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f030016
 			public const int View_NoiseLevelVisualization = 2130903062;
 			
+			// aapt resource value: 0x7f030026
+			public const int Webview = 2130903078;
+			
 			static Layout() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1106,6 +1340,9 @@ namespace ListenCarefullyMono.AndroidApp {
 		}
 		
 		public class Menu {
+			
+			// aapt resource value: 0x7f080005
+			public const int email = 2131230725;
 			
 			// aapt resource value: 0x7f080000
 			public const int GraphMenu = 2131230720;
@@ -1118,6 +1355,15 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f080003
 			public const int TestResultMenu = 2131230723;
+			
+			// aapt resource value: 0x7f080006
+			public const int testscreen_menu = 2131230726;
+			
+			// aapt resource value: 0x7f080007
+			public const int viewresult = 2131230727;
+			
+			// aapt resource value: 0x7f080008
+			public const int webview_menu = 2131230728;
 			
 			// aapt resource value: 0x7f080004
 			public const int webviewmenu = 2131230724;
@@ -1134,6 +1380,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f05001b
 			public const int AcquiringLocation = 2131034139;
+			
+			// aapt resource value: 0x7f0500e1
+			public const int ActualHearingLevelLabel = 2131034337;
 			
 			// aapt resource value: 0x7f05001c
 			public const int AmpRecommendationViewController12text = 2131034140;
@@ -1171,6 +1420,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f050027
 			public const int AmpRecommendationViewController7text = 2131034151;
 			
+			// aapt resource value: 0x7f0500e2
+			public const int AnalysisLabel = 2131034338;
+			
 			// aapt resource value: 0x7f050028
 			public const int AppDescription = 2131034152;
 			
@@ -1185,6 +1437,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f050048
 			public const int Attachment1 = 2131034184;
+			
+			// aapt resource value: 0x7f0500e3
+			public const int AudiogramFooter = 2131034339;
 			
 			// aapt resource value: 0x7f050049
 			public const int Back = 2131034185;
@@ -1203,6 +1458,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f05004e
 			public const int CannotOpenPhoneCall = 2131034190;
+			
+			// aapt resource value: 0x7f0500e4
+			public const int ClassificationsLabel = 2131034340;
 			
 			// aapt resource value: 0x7f05004f
 			public const int ClickOkWhenReady = 2131034191;
@@ -1321,8 +1579,20 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f050073
 			public const int Find_A_Professional = 2131034227;
 			
+			// aapt resource value: 0x7f0500e5
+			public const int FollowupActionLabel = 2131034341;
+			
 			// aapt resource value: 0x7f050075
 			public const int Forward = 2131034229;
+			
+			// aapt resource value: 0x7f0500e6
+			public const int FrequenciesFooter = 2131034342;
+			
+			// aapt resource value: 0x7f0500e7
+			public const int Frequencies_TableTitle = 2131034343;
+			
+			// aapt resource value: 0x7f0500e8
+			public const int FrequencyAudiogram = 2131034344;
 			
 			// aapt resource value: 0x7f050076
 			public const int FrequencyDetails = 2131034230;
@@ -1347,6 +1617,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f05007d
 			public const int High = 2131034237;
+			
+			// aapt resource value: 0x7f0500e9
+			public const int HighPitchRow = 2131034345;
 			
 			// aapt resource value: 0x7f05007e
 			public const int High_Pitch_Sounds = 2131034238;
@@ -1462,6 +1735,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f0500a1
 			public const int Low = 2131034273;
 			
+			// aapt resource value: 0x7f0500ea
+			public const int LowPitchRow = 2131034346;
+			
 			// aapt resource value: 0x7f0500a2
 			public const int Low_Pitch_Sounds = 2131034274;
 			
@@ -1492,6 +1768,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f0500ab
 			public const int Mid = 2131034283;
 			
+			// aapt resource value: 0x7f0500eb
+			public const int MidPitchRow = 2131034347;
+			
 			// aapt resource value: 0x7f0500ac
 			public const int Mid_Pitch_Sounds = 2131034284;
 			
@@ -1519,6 +1798,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f0500b6
 			public const int NoMicrophoneAvailable = 2131034294;
 			
+			// aapt resource value: 0x7f0500ec
+			public const int NoRecommendedLabel = 2131034348;
+			
 			// aapt resource value: 0x7f0500b7
 			public const int NoResults = 2131034295;
 			
@@ -1542,6 +1824,12 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f0500b9
 			public const int NormalHearingCaps = 2131034297;
+			
+			// aapt resource value: 0x7f0500ed
+			public const int NormalLabel = 2131034349;
+			
+			// aapt resource value: 0x7f0500ee
+			public const int NoteLabel = 2131034350;
 			
 			// aapt resource value: 0x7f0500ba
 			public const int Notice = 2131034298;
@@ -1621,17 +1909,32 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f0500cf
 			public const int ScreenerPrompt = 2131034319;
 			
+			// aapt resource value: 0x7f0500ef
+			public const int SecondSpeakingGrade = 2131034351;
+			
+			// aapt resource value: 0x7f0500f0
+			public const int SecondSpeakingLevelDescription = 2131034352;
+			
 			// aapt resource value: 0x7f0500d0
 			public const int SetYourVolume = 2131034320;
 			
 			// aapt resource value: 0x7f0500d1
 			public const int Softer = 2131034321;
 			
+			// aapt resource value: 0x7f0500f1
+			public const int SoundLevelsLabel = 2131034353;
+			
 			// aapt resource value: 0x7f0500d2
 			public const int TapButtonWhenToneHeard = 2131034322;
 			
 			// aapt resource value: 0x7f0500d3
 			public const int TestResults = 2131034323;
+			
+			// aapt resource value: 0x7f0500f2
+			public const int TestResults_Alert = 2131034354;
+			
+			// aapt resource value: 0x7f0500f3
+			public const int TestResults_SpeakingOutcome = 2131034355;
 			
 			// aapt resource value: 0x7f0500d4
 			public const int UnableToSaveResults = 2131034324;
@@ -1641,6 +1944,12 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f0500d6
 			public const int Yes = 2131034326;
+			
+			// aapt resource value: 0x7f0500f4
+			public const int YourHearingLevelLabel = 2131034356;
+			
+			// aapt resource value: 0x7f0500f5
+			public const int alert_reallycancel = 2131034357;
 			
 			// aapt resource value: 0x7f050029
 			public const int appinfoString_0001 = 2131034153;
@@ -1726,6 +2035,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f050044
 			public const int appinfoString_0029 = 2131034180;
 			
+			// aapt resource value: 0x7f0500f6
+			public const int applicationinformationscreentitle = 2131034358;
+			
 			// aapt resource value: 0x7f050015
 			public const int auth_client_needs_enabling_title = 2131034133;
 			
@@ -1743,6 +2055,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f050014
 			public const int auth_client_using_bad_version_title = 2131034132;
+			
+			// aapt resource value: 0x7f0500f7
+			public const int cancel = 2131034359;
 			
 			// aapt resource value: 0x7f050006
 			public const int common_google_play_services_enable_button = 2131034118;
@@ -1804,8 +2119,95 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f050013
 			public const int common_signin_button_text_long = 2131034131;
 			
+			// aapt resource value: 0x7f0500f8
+			public const int deviceSetupInstructionComplete = 2131034360;
+			
+			// aapt resource value: 0x7f0500f9
+			public const int deviceSetupInstructionVolumeCorrect = 2131034361;
+			
+			// aapt resource value: 0x7f0500fa
+			public const int deviceSetupInstructionVolumeUnset = 2131034362;
+			
+			// aapt resource value: 0x7f0500fb
+			public const int donateScreenTitle = 2131034363;
+			
+			// aapt resource value: 0x7f0500fc
+			public const int error = 2131034364;
+			
+			// aapt resource value: 0x7f0500fd
+			public const int heading_results = 2131034365;
+			
+			// aapt resource value: 0x7f050114
+			public const int hearingTest = 2131034388;
+			
+			// aapt resource value: 0x7f0500fe
+			public const int homeScreenIntro = 2131034366;
+			
 			// aapt resource value: 0x7f05001a
 			public const int location_client_powered_by_google = 2131034138;
+			
+			// aapt resource value: 0x7f0500ff
+			public const int no = 2131034367;
+			
+			// aapt resource value: 0x7f050100
+			public const int no_thanks = 2131034368;
+			
+			// aapt resource value: 0x7f050101
+			public const int no_you_didnt_hear_a_tone = 2131034369;
+			
+			// aapt resource value: 0x7f050102
+			public const int noiseCheckInformation = 2131034370;
+			
+			// aapt resource value: 0x7f050103
+			public const int noiseCheckTitle = 2131034371;
+			
+			// aapt resource value: 0x7f050104
+			public const int noiseLevelOk = 2131034372;
+			
+			// aapt resource value: 0x7f050105
+			public const int noiseLevelTooLoud = 2131034373;
+			
+			// aapt resource value: 0x7f050106
+			public const int ok = 2131034374;
+			
+			// aapt resource value: 0x7f050107
+			public const int plsinstallemailapp = 2131034375;
+			
+			// aapt resource value: 0x7f050108
+			public const int resultsTableInitialTitle = 2131034376;
+			
+			// aapt resource value: 0x7f050109
+			public const int test_heard_it = 2131034377;
+			
+			// aapt resource value: 0x7f05010a
+			public const int test_instructions = 2131034378;
+			
+			// aapt resource value: 0x7f05010b
+			public const int test_play = 2131034379;
+			
+			// aapt resource value: 0x7f05010c
+			public const int testscreen_instructions_disclaimer = 2131034380;
+			
+			// aapt resource value: 0x7f05010d
+			public const int testscreen_instructions_distractions = 2131034381;
+			
+			// aapt resource value: 0x7f05010e
+			public const int testscreen_instructions_hard = 2131034382;
+			
+			// aapt resource value: 0x7f05010f
+			public const int testscreen_instructions_press = 2131034383;
+			
+			// aapt resource value: 0x7f050110
+			public const int testscreen_listenfortones = 2131034384;
+			
+			// aapt resource value: 0x7f050111
+			public const int testscreen_press_play = 2131034385;
+			
+			// aapt resource value: 0x7f050112
+			public const int testscreen_start = 2131034386;
+			
+			// aapt resource value: 0x7f050113
+			public const int yes = 2131034387;
 			
 			static String() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1831,6 +2233,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			
 			// aapt resource value: 0x7f070017
 			public const int ActionButton_CloseMode_Soundcheck = 2131165207;
+			
+			// aapt resource value: 0x7f07001b
+			public const int AlertDialogCustom = 2131165211;
 			
 			// aapt resource value: 0x7f070009
 			public const int CustomActionBarTheme = 2131165193;
