@@ -3,9 +3,9 @@ namespace HearingTestLogic_MonoTouch
     public enum ListeningType
     {
         /// <summary>
-        /// No explicit values, so EarBuds is 0 and Headphones is 1.
+        /// No explicit values, so Earbuds is 0 and Headphones is 1.
         /// </summary>
-        EarBuds,
+        Earbuds,
         Headphones
     }
 }

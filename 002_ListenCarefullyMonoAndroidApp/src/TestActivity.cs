@@ -78,10 +78,10 @@ namespace ListenCarefullyMono.AndroidApp
 
 
 			if (Intent.Extras != null) {
-				// Without extras, speakers are used.
+				// Without extras, headphones are used.
 				_UsingEarbuds = Intent.Extras.GetBoolean ("headphoneskey", false);
 			}
-			_TestLogicController.setupListeningDeviceType (_UsingEarbuds ? ListeningType.Earbuds : ListeningType.Speakers);
+			_TestLogicController.setupListeningDeviceType (_UsingEarbuds ? ListeningType.Earbuds : ListeningType.Headphones);
 
 			// Set TestLogicController Callbacks
 			_TestLogicController.updateTestProgress = UpdateProgress;
@@ -210,8 +210,9 @@ namespace ListenCarefullyMono.AndroidApp
 			// ear.
 			Index++;
 
-			// At halfway point, pause the test to let the person rest before 2nd ear.
-			if (Index == 9) {
+			// At halfway point, pause the test to let the person rest before 2nd ear: the start
+			// call and the four right-ear frequencies make five.
+			if (Index == 5) {
 				// Reset so the second ear counts from zero. Playing resumes through Heard It or
 				// the play item.
 				Index = 0;
