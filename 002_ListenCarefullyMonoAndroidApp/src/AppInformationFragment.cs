@@ -34,6 +34,7 @@ namespace ListenCarefullyMono.AndroidApp
 		{
 			_Rootview = inflater.Inflate(Resource.Layout.AppInformationFragment, container, false);
 			_Webview = _Rootview.FindViewById<WebView>(Resource.Id.appInformation);
+			_Rootview.FindViewById<Button>(Resource.Id.brochure_button).Click += (sender, e) => ((IViewPdf)Activity).View(Utils.HearingJourneyFile);
 
 			// Load text from file in Assets
 			string assetContent = "appinfo/en-app-info.html"; 

@@ -780,6 +780,9 @@ namespace ListenCarefullyMono.AndroidApp {
 			// aapt resource value: 0x7f09003e
 			public const int bottomLayout = 2131296318;
 			
+			// aapt resource value: 0x7f0900b1
+			public const int brochure_button = 2131296433;
+			
 			// aapt resource value: 0x7f090088
 			public const int containing_layout = 2131296392;
 			

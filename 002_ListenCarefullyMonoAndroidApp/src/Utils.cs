@@ -191,8 +191,8 @@ namespace ListenCarefullyMono.AndroidApp
                 GetStringResource(context, Resource.String.HighPitchRow),
                 HearingTestLogic_MonoTouch.TestResultsController.averageHearingLevelForBand(HearingTestLogic_MonoTouch.FrequencyBand.Low,HearingTestLogic_MonoTouch.Side.Left,test),
                                     HearingTestLogic_MonoTouch.TestResultsController.averageHearingLevelForBand(HearingTestLogic_MonoTouch.FrequencyBand.Low,HearingTestLogic_MonoTouch.Side.Right,test),
-                                    HearingTestLogic_MonoTouch.TestResultsController.averageHearingLevelForBand(HearingTestLogic_MonoTouch.FrequencyBand.Med,HearingTestLogic_MonoTouch.Side.Left,test),
-                                    HearingTestLogic_MonoTouch.TestResultsController.averageHearingLevelForBand(HearingTestLogic_MonoTouch.FrequencyBand.Med,HearingTestLogic_MonoTouch.Side.Right,test),
+                                    HearingTestLogic_MonoTouch.TestResultsController.averageHearingLevelForBand(HearingTestLogic_MonoTouch.FrequencyBand.Medium,HearingTestLogic_MonoTouch.Side.Left,test),
+                                    HearingTestLogic_MonoTouch.TestResultsController.averageHearingLevelForBand(HearingTestLogic_MonoTouch.FrequencyBand.Medium,HearingTestLogic_MonoTouch.Side.Right,test),
                                     HearingTestLogic_MonoTouch.TestResultsController.averageHearingLevelForBand(HearingTestLogic_MonoTouch.FrequencyBand.High,HearingTestLogic_MonoTouch.Side.Left,test),
                                     HearingTestLogic_MonoTouch.TestResultsController.averageHearingLevelForBand(HearingTestLogic_MonoTouch.FrequencyBand.High,HearingTestLogic_MonoTouch.Side.Right,test),
                                     GetStringResource(context, Resource.String.FrequenciesFooter));
