@@ -106,6 +106,8 @@ namespace Android.Widget
                 if (adapter != null) adapter.Changed -= Refresh;
                 adapter = value;
                 if (adapter != null) adapter.Changed += Refresh;
+                // A new adapter makes its own rows: views are recycled only within one adapter.
+                RemoveAllViews();
                 Refresh();
             }
         }
