@@ -12,7 +12,7 @@ using Xunit;
 
 public class HearingCheckTests
 {
-	// A 16-bit mono WAV of one second of a 440 Hz sine with the given peak amplitude.
+	// A 16-bit mono WAV of one second of a 441 Hz square wave: full scale reads 120 dB.
 	public static string Wav(short amplitude)
 	{
 		string path = Path.GetTempFileName();
@@ -21,7 +21,7 @@ public class HearingCheckTests
 			w.Write("RIFF".ToCharArray()); w.Write(36 + 88200); w.Write("WAVEfmt ".ToCharArray());
 			w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(44100); w.Write(88200); w.Write((short)2); w.Write((short)16);
 			w.Write("data".ToCharArray()); w.Write(88200);
-			for (int i = 0; i < 44100; i++) w.Write((short)(amplitude * Math.Sin(2 * Math.PI * 440 * i / 44100)));
+			for (int i = 0; i < 44100; i++) w.Write((short)(i / 50 % 2 == 0 ? amplitude : -amplitude));
 		}
 		return path;
 	}
@@ -103,7 +103,7 @@ public class HearingCheckTests
 			device.Run("tap start_hearing_test\nwait 1000");
 			string screen = device.Screen();
 			Assert.Contains("tooLoudView", screen);
-			Assert.Contains("currentlevel \"110\"", screen);
+			Assert.Contains("currentlevel \"113\"", screen);
 		}
 	}
 

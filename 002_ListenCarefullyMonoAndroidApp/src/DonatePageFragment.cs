@@ -69,6 +69,12 @@ namespace ListenCarefullyMono.AndroidApp
 		{
             return Utils.GetStringResource(Activity, Resource.String.donateScreenTitle);			
 		}
+        public override void OnAttach(Activity activity)
+        {
+			base.OnAttach (activity);
+			var bar = (IActionBar)activity;
+			bar.SetActionbarTitle(GetActionbarTitle());
+        }
         public override void OnResume()
         {
 

@@ -291,7 +291,7 @@ namespace ListenCarefullyMono.AndroidApp
         /// </summary>
         public void View(string assetName) {
             _Global.AppLayer.SavePdfToInternalStorage(assetName, new Action<string>(savedFilepath => {
-                _Global.AppLayer.OpenPdf(savedFilepath);
+                _Global.AppLayer.OpenPdf(System.IO.Path.GetFileName(savedFilepath));
             }));
         }
 

@@ -84,9 +84,9 @@ namespace ListenCarefullyMono.AndroidApp
             _recorder.Stop();
         }
 
-        public override void OnDestroy()
+        public override void OnDestroyView()
         {
-            base.OnDestroy();
+            base.OnDestroyView();
             if (_visualizationView != null)
             {
                 _visualizationView.Dispose();

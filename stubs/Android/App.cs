@@ -170,6 +170,7 @@ namespace Android.App
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
         public virtual void OnResume() { }
         public virtual void OnPause() { }
+        public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
         public virtual void OnPrepareOptionsMenu(IMenu menu) { }
@@ -204,6 +205,7 @@ namespace Android.App
             {
                 (View?.Parent as ViewGroup)?.RemoveView(View);
                 View = null; FState = 1;
+                OnDestroyView();
             }
             if (FState == 1 && target < 1)
             {
