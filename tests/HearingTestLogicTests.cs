@@ -100,6 +100,17 @@ public class HearingTestLogicTests : IDisposable
 	}
 	
 	[Fact]
+	public void ThreeMissesAtTheCeilingStoreTheCeiling()
+	{
+		TestLogicController c = new TestLogicController(db);
+		c.setupListeningDeviceType(ListeningType.Earbuds);
+		List<string> replays = Run(c, n => false, () => db.Table<Score>().Count() > 0);
+		c.stop();
+		Assert.Equal("65/1000 70/1000 75/1000 80/1000 80/1000 80/1000", string.Join(" ", replays));
+		Assert.Equal("1000/1/80", Scores(db.QueryScores(c.currentTest)));
+	}
+	
+	[Fact]
 	public void DbTablesInterpolateBetweenRows()
 	{
 		AudioDbTable table = new EarBudsDbTable();
