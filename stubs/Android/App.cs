@@ -53,7 +53,6 @@ namespace Android.App
         public ActionBar ActionBar { get; }
         public FragmentManager FragmentManager { get; }
         public MenuInflater MenuInflater => new MenuInflater();
-        public Application Application => Phone.Current.Application;
         internal bool IsFinishing;
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
@@ -79,13 +78,8 @@ namespace Android.App
 
         public void SetContentView(int layoutResID)
         {
-            SetContentView(new LayoutInflater(this).Inflate(layoutResID, null, false));
-        }
-
-        public void SetContentView(View view)
-        {
             Content = new Android.Widget.FrameLayout(this) { Id = Android.Resource.Id.Content };
-            Content.AddView(view);
+            Content.AddView(new LayoutInflater(this).Inflate(layoutResID, null, false));
         }
 
         public View FindViewById(int id) => Content?.FindViewById(id);
@@ -108,7 +102,6 @@ namespace Android.App
             bool show = OnCreateOptionsMenu(menu) | frags.Count > 0;
             foreach (var f in frags) f.OnCreateOptionsMenu(menu, MenuInflater);
             show &= OnPrepareOptionsMenu(menu) | frags.Count > 0;
-            foreach (var f in frags) f.OnPrepareOptionsMenu(menu);
             MenuDirty = false;
             return Menu = show ? menu : new Menu();
         }
@@ -160,7 +153,7 @@ namespace Android.App
 
         public Activity Activity { get; private set; }
         public FragmentManager FragmentManager { get; private set; }
-        public View View { get; private set; }
+        internal View View { get; private set; }
         public string Tag { get; internal set; }
         internal bool IsAdded => FragmentManager?.Added.Contains(this) == true;
         public Android.Content.Res.Resources Resources => Activity.Resources;
@@ -173,7 +166,6 @@ namespace Android.App
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
-        public virtual void OnPrepareOptionsMenu(IMenu menu) { }
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
         public void SetHasOptionsMenu(bool hasMenu)

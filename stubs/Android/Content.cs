@@ -11,8 +11,8 @@ using Android.Runtime;
 
 namespace Android.Content
 {
-    [Flags] public enum FileCreationMode { Private = 0, WorldReadable = 1, WorldWriteable = 2, Append = 32768 }
-    [Flags] public enum ActivityFlags { ClearTask = 0x8000, ClearTop = 0x4000000, SingleTop = 0x20000000, NewTask = 0x10000000, NoHistory = 0x40000000 }
+    [Flags] public enum FileCreationMode { WorldReadable = 1 }
+    [Flags] public enum ActivityFlags { ClearTop = 0x4000000, NoHistory = 0x40000000 }
 
     /// <summary>The phone's own context: every context here reaches the same app, files and services.</summary>
     public class Context : Java.Lang.Object
@@ -46,7 +46,7 @@ namespace Android.Content
         public virtual Java.IO.File GetFileStreamPath(string name) => new Java.IO.File(System.IO.Path.Combine(Phone.Current.FilesDir, name));
 
         public virtual Stream OpenFileOutput(string name, FileCreationMode mode) =>
-            new FileStream(GetFileStreamPath(name).Path, (mode & FileCreationMode.Append) != 0 ? FileMode.Append : FileMode.Create);
+            new FileStream(GetFileStreamPath(name).Path, FileMode.Create);
 
         public virtual void StartActivity(Intent intent) => Phone.Current.StartActivity(intent);
         public void StartActivity(Type type) => StartActivity(new Intent(this, type));
@@ -74,7 +74,6 @@ namespace Android.Content
         internal System.Type Component;
         internal Bundle extras;
 
-        public Intent() { }
         public Intent(string action) { Action = action; }
         public Intent(Context packageContext, System.Type type) { Component = type; }
 
@@ -117,7 +116,6 @@ namespace Android.Content
         public Context Context { get; internal set; }
         public abstract bool OnCreate();
         public virtual ParcelFileDescriptor OpenFile(Android.Net.Uri uri, string mode) => throw new FileNotFoundException(uri.ToString());
-        public virtual string GetType(Android.Net.Uri uri) => null;
     }
 
     [AttributeUsage(AttributeTargets.Class, Inherited = false)]
@@ -133,7 +131,7 @@ namespace Android.Content
 
 namespace Android.Content.PM
 {
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1, Sensor = 4 }
+    public enum ScreenOrientation { Portrait = 1 }
     [Flags] public enum PackageInfoFlags { Activities = 1 }
 
     public class PackageInfo : Java.Lang.Object { public string VersionName; }

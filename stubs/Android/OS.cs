@@ -42,7 +42,7 @@ namespace Android.OS
         public static long NativeHeapFreeSize => Math.Max(0, NativeHeapSize - NativeHeapAllocatedSize);
     }
 
-    [Flags] public enum ParcelFileMode { ReadOnly = 0x10000000, WriteOnly = 0x20000000, ReadWrite = 0x30000000, Create = 0x08000000, Truncate = 0x04000000 }
+    [Flags] public enum ParcelFileMode { ReadOnly = 0x10000000 }
 
     /// <summary>An open file handed to another app; the launcher reads the file through it.</summary>
     public class ParcelFileDescriptor : Java.Lang.Object
@@ -64,11 +64,7 @@ namespace Android.Util
 
     public static class Log
     {
-        static int Write(string level, string tag, string msg) { Phone.Current.Print($"log {level}/{tag}: {msg}"); return 0; }
-        public static int Debug(string tag, string msg) => Write("D", tag, msg);
-        public static int Info(string tag, string msg) => Write("I", tag, msg);
-        public static int Warn(string tag, string msg) => Write("W", tag, msg);
-        public static int Error(string tag, string msg) => Write("E", tag, msg);
+        public static int Debug(string tag, string msg) { Phone.Current.Print($"log D/{tag}: {msg}"); return 0; }
     }
 }
 

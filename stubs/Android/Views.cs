@@ -14,9 +14,9 @@ using Android.Views.Animations;
 namespace Android.Views
 {
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
-    public enum LayerType { None, Software, Hardware }
+    public enum LayerType { Software = 1 }
     public enum Keycode { Back = 4, VolumeUp = 24, VolumeDown = 25 }
-    public enum KeyEventActions { Down, Up }
+    public enum KeyEventActions { Down }
 
     public class KeyEvent : Java.Lang.Object
     {
@@ -80,7 +80,6 @@ namespace Android.Views
     {
         public class LayoutParams : Java.Lang.Object
         {
-            public const int MatchParent = -1, WrapContent = -2;
             public int Width, Height;
             public LayoutParams(int width, int height) { Width = width; Height = height; }
         }
@@ -190,7 +189,7 @@ namespace Android.Views
 
 namespace Android.Views.Animations
 {
-    public enum Dimension { Absolute, RelativeToSelf, RelativeToParent }
+    public enum Dimension { RelativeToSelf = 1 }
     public interface IInterpolator { }
     public class LinearInterpolator : Java.Lang.Object, IInterpolator { }
 

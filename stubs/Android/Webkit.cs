@@ -9,7 +9,7 @@ namespace Android.Webkit
 {
     public class WebSettings : Java.Lang.Object
     {
-        public enum ZoomDensity { Far, Medium, Close }
+        public enum ZoomDensity { Far }
         public bool JavaScriptEnabled { get; set; }
         public bool LoadWithOverviewMode { get; set; }
         public bool UseWideViewPort { get; set; }

@@ -29,7 +29,7 @@ namespace Android.Widget
 
     public class TextView : View
     {
-        public enum BufferType { Normal, Spannable, Editable }
+        public enum BufferType { Spannable = 1 }
         public TextView(Context context, IAttributeSet attrs = null) : base(context, attrs) { Text = Phone.Current.Res.Text((attrs as AttributeSet)?["text"]) ?? ""; }
         public string Text { get; set; }
         public void SetText(Java.Lang.ICharSequence text, BufferType type) => Text = text?.ToString() ?? "";
@@ -39,7 +39,7 @@ namespace Android.Widget
 
     public class ImageView : View
     {
-        public enum ScaleType { Center, CenterCrop, CenterInside, FitCenter, FitXy, Matrix }
+        public enum ScaleType { CenterInside = 2 }
 
         public ImageView(Context context, IAttributeSet attrs = null) : base(context, attrs)
         {

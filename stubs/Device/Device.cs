@@ -30,7 +30,6 @@ public class Device : IDisposable
     public Exception Crash => phone.Crash;
     public Application Application => phone.Application;
     public Activity Current => phone.Top;
-    public IReadOnlyList<Activity> Activities => OnUi(() => phone.Stack.ToList());
 
     /// <summary>Starts the app as the home screen does, and lets it settle.</summary>
     public void Start()
@@ -61,7 +60,6 @@ public class Device : IDisposable
     public T OnUi<T>(Func<T> f) { T r = default(T); phone.Loop.Invoke(() => r = f()); return r; }
     public void OnUi(Action a) => phone.Loop.Invoke(a);
 
-    public void Wait(int ms) => Thread.Sleep(ms);
     public void Quit() => phone.Shutdown();
     public void Dispose() => Quit();
 
@@ -69,7 +67,7 @@ public class Device : IDisposable
     {
         var cmd = w[0];
         if (cmd == "quit") { Quit(); return true; }
-        if (cmd == "wait") { Wait(w.Length > 1 && int.TryParse(w[1], out int ms) ? ms : 1000); return true; }
+        if (cmd == "wait") { Thread.Sleep(w.Length > 1 && int.TryParse(w[1], out int ms) ? ms : 1000); return true; }
         if (phone.Closed) return Fail("the app is not running");
         string error = null;
         try
