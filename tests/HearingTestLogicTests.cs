@@ -43,12 +43,15 @@ public class HearingTestLogicTests : IDisposable
 		return string.Join(" ", scores.OrderBy(s => s.Id).Select(s => s.Hertz + "/" + s.Pan + "/" + s.dBLevel));
 	}
 	
-	// Runs the test as TestActivity does: the engine pumped every 25 ms and "heard it" pressed as
-	// tone n starts when respond(n), until done(). Returns "dB/Hz" of each tone replayed.
+	// Runs the test as TestActivity does: the engine pumped every 25 ms, a pause after the right
+	// ear resumed at once, and "heard it" pressed as tone n starts when respond(n), until done().
+	// Returns "dB/Hz" of each tone replayed.
 	static List<string> Run(TestLogicController c, Func<int, bool> respond, Func<bool> done)
 	{
 		List<string> replays = new List<string>();
-		c.updateTestProgress = () => {};
+		int progress = 0;
+		bool paused = false;
+		c.updateTestProgress = () => { if (++progress == 4) { c.pause(); paused = true; } };
 		c.updateToneLabels = (dB, fq) => { lock (replays) replays.Add(dB + "/" + fq); };
 		c.start();
 		int tones = 0;
@@ -56,6 +59,11 @@ public class HearingTestLogicTests : IDisposable
 		Stopwatch time = Stopwatch.StartNew();
 		while (!done() && time.Elapsed.TotalMinutes < 5)
 		{
+			if (paused)
+			{
+				paused = playing = false;
+				c.play();
+			}
 			c.updateFMODsystem();
 			bool now = c.audioPlayer.isPlaying();
 			if (now && !playing && respond(++tones))
@@ -73,18 +81,20 @@ public class HearingTestLogicTests : IDisposable
 	{
 		TestLogicController c = new TestLogicController(db);
 		c.setupListeningDeviceType(ListeningType.Earbuds);
-		int completed = -1;
+		int completed = -1, tones = 0;
 		c.testComplete += (s, e) => completed = e.Id;
-		List<string> replays = Run(c, n => true, () => completed >= 0);
+		List<string> replays = Run(c, n => { tones = n; return true; }, () => completed >= 0);
 		
 		Test test = db.QueryAllTests().Single();
 		Assert.Equal(test.Id, completed);
 		Assert.Equal("1000/1/20 500/1/20 2000/1/20 4000/1/20 1000/-1/20 500/-1/20 2000/-1/20 4000/-1/20", Scores(db.QueryScores(test)));
 		// Each response steps down 10 from 60 to the floor, where a second response ends the
-		// frequency. The response that ends a frequency also lowers the next one's first level
-		// by 10: 500 Hz starts at 20, not 30, and the left ear at 50, not 60.
-		string ear = "40/1000 30/1000 20/1000 20/1000 20/500 20/500 20/2000 20/2000 20/4000 20/4000";
-		Assert.Equal("50/1000 " + ear + " 50/1000 " + ear, string.Join(" ", replays));
+		// frequency. The next frequency starts 10 above, at 30, and the left ear at 60 after the
+		// pause: a first tone that is not a replay, so each ear plays 6 tones at 1000 Hz and 3 at
+		// each other.
+		string ear = "50/1000 40/1000 30/1000 20/1000 20/1000 20/500 20/500 20/2000 20/2000 20/4000 20/4000";
+		Assert.Equal(ear + " " + ear, string.Join(" ", replays));
+		Assert.Equal(30, tones);
 	}
 	
 	[Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using SoundCheckAudio;
 using System.Timers;
 
@@ -125,6 +126,10 @@ namespace HearingTestLogic_MonoTouch
 		
 		public void play(){
 			status = TestStatus.InProgress;
+			// A response from before the pause, such as the one that ended a frequency, does not
+			// count for the tone played now.
+			resetResponse();
+			touchStatus = TouchStatus.NotDetected;
 			playToneWithDefaultSettings ();
 		}
 		
@@ -200,7 +205,10 @@ namespace HearingTestLogic_MonoTouch
 		/// <summary>
 		/// Runs once the response window after a tone has closed; it decides the next level and
 		/// when to play again.
+		/// Timer callbacks run on pool threads and the button on the UI thread, so this and
+		/// heardItButtonPressed run one at a time.
 		/// </summary>
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		private void invalidateTimer(System.Object sender, ElapsedEventArgs e)
 		{
 			if (status != TestStatus.InProgress)
@@ -251,6 +259,7 @@ namespace HearingTestLogic_MonoTouch
 			}
 			else
 			{
+				resetResponse();
 				tonePlayTimer.Interval = randomDelayTime * 1000;	
 				tonePlayTimer.Enabled = true;
 			}
@@ -459,6 +468,7 @@ namespace HearingTestLogic_MonoTouch
 		/// A response counts only while a tone plays or during the response window, and only once
 		/// per tone.
 		/// </summary>
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void heardItButtonPressed()
 		{
 			if (touchStatus != TouchStatus.Detected)
@@ -473,6 +483,7 @@ namespace HearingTestLogic_MonoTouch
 					if ((buttonPressCount + 1) == 2) 
 					{
 						moveToNextFrequency ();
+						toneTestStatus = ToneTestStatus.Complete;
 					} 
 					else 
 					{
