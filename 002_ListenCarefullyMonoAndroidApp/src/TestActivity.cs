@@ -214,9 +214,10 @@ namespace ListenCarefullyMono.AndroidApp
 			// call and the four right-ear frequencies make five.
 			if (Index == 5) {
 				// Reset so the second ear counts from zero. Playing resumes through Heard It or
-				// the play item.
+				// the play item. The controller may call this off the UI thread, and the pause
+				// changes views.
 				Index = 0;
-				SetState (TestState.Paused);
+				RunOnUiThread (() => SetState (TestState.Paused));
 			}
 
 			RunOnUiThread (()=> {
