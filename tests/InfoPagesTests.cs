@@ -117,6 +117,13 @@ public class InfoPagesTests
 		// The copy's continuation opens the viewer off the UI thread, so other lines may come between.
 		Assert.Equal(2, Regex.Matches(log, @"outside app \(viewer\): android.intent.action.VIEW content://listencarefullymono.androidapp.pdfprovider/\S*Journey_To_Better_Hearing_Brochure.pdf type=application/pdf").Count);
 		Assert.Equal(2, Regex.Matches(log, "viewer read 329 bytes through PdfContentProvider").Count);
+
+		// A failed copy leaves no file and opens no viewer; the user is told.
+		d.OnUi(() => ((IViewPdf)d.Current).View("Missing.pdf"));
+		Assert.True(d.Run("wait 500"));
+		Assert.Contains("dialog: \"Error\"", d.Screen());
+		Assert.DoesNotContain("Missing.pdf type=", printed());
+		Assert.False(File.Exists(Path.Combine(d.DataDir, "files", "Missing.pdf")));
 	});
 
 	[Fact]

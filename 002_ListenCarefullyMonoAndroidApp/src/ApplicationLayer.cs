@@ -158,7 +158,7 @@ namespace ListenCarefullyMono.AndroidApp
         {
             var intentEmail = new Intent (Intent.ActionSend);
             intentEmail.SetType ("message/rfc822");
-            intentEmail.PutExtra(Intent.ExtraEmail,Android.Net.Uri.Parse(address ?? string.Empty));
+            intentEmail.PutExtra(Intent.ExtraEmail, new[] { address ?? string.Empty });
 
             if (!string.IsNullOrEmpty (attachment)) {
                 // The attachment name is resolved against the root of external storage, for
@@ -209,8 +209,8 @@ namespace ListenCarefullyMono.AndroidApp
             {
                 filename = Guid.NewGuid().ToString("N");
             }
-            // World-readable so other apps opening this file through its path can read it.
-            using (var sw = new StreamWriter (_Context.OpenFileOutput (filename, FileCreationMode.WorldReadable)))
+            // Private to the app; other apps are handed files through its content provider.
+            using (var sw = new StreamWriter (_Context.OpenFileOutput (filename, FileCreationMode.Private)))
             {
                 sw.Write (data);
             }
@@ -234,18 +234,24 @@ namespace ListenCarefullyMono.AndroidApp
             //otherwise save it first
             ShowProgressDialog(null);
             // The copy runs off the UI thread; the continuation runs even if the copy fails, so
-            // the dialog is always dismissed.
+            // the dialog is always dismissed. A failed copy is deleted, so no partial file is
+            // found later, and the user is told instead of the callback being called.
             Task.Factory.StartNew(() =>
             {
                 using (var stream = this._Context.Assets.Open(filepath))
-                using (var input = _Context.OpenFileOutput(filepath, FileCreationMode.WorldReadable))
+                using (var input = _Context.OpenFileOutput(filepath, FileCreationMode.Private))
                     stream.CopyTo(input);
             })
             .ContinueWith(r =>
             {
                 DismissProgressDialog();
+                if (r.IsFaulted)
+                {
+                    _Context.DeleteFile(filepath);
+                    ShowPromptWithOneButton(Utils.GetStringResource(_Context, Resource.String.error), r.Exception.InnerException.Message);
+                }
                 // The callback runs on the task's thread, not the UI thread.
-                if (finishedCallback != null)
+                else if (finishedCallback != null)
                     finishedCallback (_Context.GetFileStreamPath(filepath).Path);
             });
         }

@@ -11,7 +11,7 @@ using Android.Runtime;
 
 namespace Android.Content
 {
-    [Flags] public enum FileCreationMode { WorldReadable = 1 }
+    [Flags] public enum FileCreationMode { Private = 0 }
     [Flags] public enum ActivityFlags { ClearTop = 0x4000000, NoHistory = 0x40000000 }
 
     /// <summary>The phone's own context: every context here reaches the same app, files and services.</summary>
@@ -44,6 +44,7 @@ namespace Android.Content
         }
 
         public virtual Java.IO.File GetFileStreamPath(string name) => new Java.IO.File(System.IO.Path.Combine(Phone.Current.FilesDir, name));
+        public virtual bool DeleteFile(string name) { var path = GetFileStreamPath(name).Path; var found = File.Exists(path); File.Delete(path); return found; }
 
         public virtual Stream OpenFileOutput(string name, FileCreationMode mode) =>
             new FileStream(GetFileStreamPath(name).Path, FileMode.Create);
@@ -93,6 +94,7 @@ namespace Android.Content
         public Intent PutExtra(string name, bool value) => Put(name, value);
         public Intent PutExtra(string name, int value) => Put(name, value);
         public Intent PutExtra(string name, string value) => Put(name, value);
+        public Intent PutExtra(string name, string[] value) => Put(name, value);
         public Intent PutExtra(string name, IParcelable value) => Put(name, value);
 
         public bool HasExtra(string name) => extras?.ContainsKey(name) == true;

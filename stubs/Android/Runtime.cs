@@ -346,6 +346,7 @@ namespace Android.Runtime
         {
             if (v is Android.Net.Uri u && u.Scheme == "file")
                 return u + (System.IO.File.Exists(u.Path) ? $" ({new FileInfo(u.Path).Length} bytes)" : " (missing)");
+            if (v is string[] a) return "[" + string.Join(", ", a) + "]";
             return v is bool b ? (b ? "true" : "false") : v?.ToString();
         }
 
