@@ -51,8 +51,11 @@ public class ResultsTests
 			Assert.Contains("android.intent.action.SEND", output.ToString());
 			Assert.Contains("file://" + attachment, output.ToString());
 			Assert.Contains("\"LeftLevels\":[14.25,20.0,17.25,17.25]", File.ReadAllText(attachment));
+			device.OnUi(() => ((GlobalApplication)device.Application).AppLayer.OpenEmail("someone@example.org"));
+			Assert.Contains("android.intent.extra.EMAIL=[someone@example.org]", output.ToString());
 
-			Assert.True(device.Run("row 0 deleteButton\ndialog negative\nwait 300"));
+			// Back cancels the dialog; the next tap asks again.
+			Assert.True(device.Run("row 0 deleteButton\nkey back\nrow 0 deleteButton\ndialog negative\nwait 300"));
 			Assert.Contains("(2 rows)", device.Screen());
 			Assert.True(device.Run("row 0 deleteButton\ndialog positive\nwait 300"));
 			screen = device.Screen();

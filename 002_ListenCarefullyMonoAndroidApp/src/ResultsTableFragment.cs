@@ -25,7 +25,7 @@ namespace ListenCarefullyMono.AndroidApp
 
 		/// <summary>
 		/// Guards against stacking delete dialogs: false while one is showing, true again once Yes
-		/// or No is pressed.
+		/// or No is pressed or the dialog is cancelled.
 		/// </summary>
 		bool done = true;
         public ResultsTableFragment ()
@@ -135,7 +135,7 @@ namespace ListenCarefullyMono.AndroidApp
 				//xamarin bug. only show dialog on main thread. thanks MS!							            						
 				Activity.RunOnUiThread (() => {
 					done = false;
-					alert.Show ();
+					alert.Show ().CancelEvent += (senderAlert, args) => done = true;
 				});
 			}			
 		}

@@ -343,6 +343,14 @@ namespace Android.App
         public Dialog(Context context) { Owner = Phone.OwnerOf(context); }
         public bool IsShowing { get; private set; }
         public void SetCancelable(bool flag) => Cancelable = flag;
+        public event EventHandler CancelEvent;
+
+        /// <summary>Back or a tap outside: the cancel handlers run, then the dialog closes.</summary>
+        internal void Cancel()
+        {
+            CancelEvent?.Invoke(this, EventArgs.Empty);
+            Dismiss();
+        }
 
         public virtual void Show()
         {

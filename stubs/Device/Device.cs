@@ -189,7 +189,7 @@ public class Device : IDisposable
         {
             if (dialog != null)
             {
-                if (dialog.Cancelable) dialog.Dismiss(); else phone.Print("(the dialog cannot be cancelled)");
+                if (dialog.Cancelable) dialog.Cancel(); else phone.Print("(the dialog cannot be cancelled)");
                 return null;
             }
             act.BackTracked = false;
