@@ -70,7 +70,7 @@ namespace ListenCarefullyMono.AndroidApp
 
             // Insert the data; if the result shows normal hearing, set the result icon as check mark
             // Else, set it to exclamation icon.
-            var outputString = Regex.Replace(result, "jsondatahere", jsonData);
+            var outputString = result.Replace("jsondatahere", jsonData);
 
             if (data.ArticulationResult.HasNormalHearing)
             {

@@ -41,9 +41,9 @@ namespace ListenCarefullyMono.AndroidApp.Activities
 
         private void ChangeTo_NoiseCheck()
         {
-            // A count of exactly 1 means only the earlier noise check entry is stacked; clearing
-            // it first keeps repeated resumes from piling up duplicate entries.
-            if (FragmentManager.BackStackEntryCount == 1)
+            // Every stacked entry, the earlier noise check page and any page above it, is cleared
+            // first, so repeated resumes do not pile up stale entries.
+            if (FragmentManager.BackStackEntryCount >= 1)
             {
                 FragmentManager.PopBackStackImmediate(null, PopBackStackFlags.Inclusive);
             }

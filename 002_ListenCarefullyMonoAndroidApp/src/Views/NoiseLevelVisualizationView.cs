@@ -29,7 +29,8 @@ namespace ListenCarefullyMono.AndroidApp.Views
 		private RotateAnimation _rotationAnimation;
 		private NoiseLevelCategory _category;
 		private TextView _currentLevelTextView;
-		private int _currentLevel;
+		// At 50, only the 30 layer shows until a category is set.
+		private int _currentLevel = 50;
 		private bool _isDisposed;
 
 		public NoiseLevelVisualizationView (Context context) : base (context)
@@ -60,9 +61,6 @@ namespace ListenCarefullyMono.AndroidApp.Views
 			if (_init) {
 				return;
 			}
-
-			// At 50, only the 30 layer shows until a category is set.
-			_currentLevel = 50;
 
 			_noiseLevelImageViews.Keys.ToList().ForEach ((int level) => {
 				_activity.RunOnUiThread(()=>{
