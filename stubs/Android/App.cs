@@ -345,7 +345,7 @@ namespace Android.App
         public void SetCancelable(bool flag) => Cancelable = flag;
         public event EventHandler CancelEvent;
 
-        /// <summary>Back or a tap outside: the cancel handlers run, then the dialog closes.</summary>
+        /// <summary>Back: the cancel handlers run, then the dialog closes.</summary>
         internal void Cancel()
         {
             CancelEvent?.Invoke(this, EventArgs.Empty);
