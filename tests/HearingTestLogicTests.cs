@@ -88,6 +88,7 @@ public class HearingTestLogicTests : IDisposable
 		Test test = db.QueryAllTests().Single();
 		Assert.Equal(test.Id, completed);
 		Assert.Equal("1000/1/20 500/1/20 2000/1/20 4000/1/20 1000/-1/20 500/-1/20 2000/-1/20 4000/-1/20", Scores(db.QueryScores(test)));
+		Assert.Equal("4000/-1/20", Scores(new[] { db.QueryLatestScore(test) }));
 		// Each response steps down 10 from 60 to the floor, where a second response ends the
 		// frequency. The next frequency starts 10 above, at 30, and the left ear at 60 after the
 		// pause: a first tone that is not a replay, so each ear plays 6 tones at 1000 Hz and 3 at

@@ -407,6 +407,7 @@ namespace HearingTestLogic_MonoTouch
 			score.Hertz = currentToneFrequency ();
 			score.Pan = (int)pan;
 			score.TestId = currentTest.Id;
+			score.Time = DateTime.Now;
 			testScoreDataBase.AddScore (score);
 		}
 		
