@@ -134,5 +134,8 @@ public class InfoPagesTests
 		Assert.Contains("dialog: \"No application found\"", d.Screen());
 		Assert.True(d.Run("dialog negative"));
 		Assert.DoesNotContain("dialog:", d.Screen());
+		// Without an app store either, Download tells the user so.
+		Assert.True(d.Run("tap brochure_button\ndialog positive"));
+		Assert.Contains("dialog: \"Error\"", d.Screen());
 	}, noOutsideApps: true);
 }

@@ -277,7 +277,14 @@ namespace ListenCarefullyMono.AndroidApp
                 ShowPromptWithTwoButtons("No application found","You must have an application that can display PDF's. By clicking the button below, you'll be redirected to download an application used to view PDF's",()=>{
                     Intent intent = new Intent(Intent.ActionView);
                     intent.SetData(Android.Net.Uri.Parse("market://details?id=com.adobe.reader"));
-                    _Context.StartActivity(intent);
+                    try
+                    {
+                        _Context.StartActivity(intent);
+                    }
+                    catch (ActivityNotFoundException)
+                    {
+                        ShowPromptWithOneButton(Utils.GetStringResource(_Context, Resource.String.error), "Cannot open the app store");
+                    }
                 }, null, "Download 'Adobe Reader'", Utils.GetStringResource(_Context, Resource.String.cancel), true);
             }
         }
