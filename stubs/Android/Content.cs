@@ -44,7 +44,7 @@ namespace Android.Content
         }
 
         public virtual Java.IO.File GetFileStreamPath(string name) => new Java.IO.File(System.IO.Path.Combine(Phone.Current.FilesDir, name));
-        public virtual bool DeleteFile(string name) { var path = GetFileStreamPath(name).Path; var found = File.Exists(path); File.Delete(path); return found; }
+        public virtual void DeleteFile(string name) => File.Delete(GetFileStreamPath(name).Path);
 
         public virtual Stream OpenFileOutput(string name, FileCreationMode mode) =>
             new FileStream(GetFileStreamPath(name).Path, FileMode.Create);
